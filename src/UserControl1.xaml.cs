@@ -1,0 +1,54 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using System.Security.Cryptography;
+using Autodesk.Revit.UI.Events;
+using System.Windows.Interop;
+using Microsoft.Win32;
+
+namespace ReadOnlineDatabase
+{
+    /// <summary>
+    /// Interaction logic for UserControl1.xaml
+    /// </summary>
+    public partial class UserControl1 : Window
+    {
+
+        /// <summary>
+        /// Full path from the last Browse; stays null if Browse is never used.
+        /// </summary>
+        public string x; //file
+
+        public UserControl1()
+        {
+            InitializeComponent();
+        }
+
+        private void apply_button_Click(object sender, RoutedEventArgs e)
+        {
+            // Setting DialogResult closes a window opened with ShowDialog, so no Close call is
+            // needed.
+            this.DialogResult = true;
+        }
+
+        private void cancel_button_Click(object sender, RoutedEventArgs e)
+        {
+            this.DialogResult = false;
+            this.Close();
+        }
+
+        /// <summary>
+        /// Opens the picker in the user's Documents folder.
+        /// </summary>
+        private void browse_button_Click(object sender, RoutedEventArgs e)
+        {
+            Microsoft.Win32.OpenFileDialog openFileDialog = new Microsoft.Win32.OpenFileDialog();
+            openFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            if (openFileDialog.ShowDialog() == true)
+                textblock2.Text = openFileDialog.FileName;
+            x = openFileDialog.FileName;
+        }
+    }
+}
