@@ -9,7 +9,6 @@ using System.Windows.Interop;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
-using Autodesk.Revit.ApplicationServices;
 using System.Windows;
 
 namespace ReadOnlineDatabase

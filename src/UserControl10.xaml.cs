@@ -7,7 +7,6 @@ using System.Windows.Input;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using System.Security.Cryptography;
-using Autodesk.Revit.UI.Events;
 using System.Windows.Interop;
 using System.ComponentModel;
 using Microsoft.Win32;

@@ -8,7 +8,6 @@ using Autodesk.Revit.DB;
 using System.Diagnostics;
 using Autodesk.Revit.UI;
 using System.Security.Cryptography;
-using Autodesk.Revit.UI.Events;
 using System.Windows.Interop;
 using Microsoft.Win32;
 using System.Windows.Media.Animation;

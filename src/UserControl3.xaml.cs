@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using System.Security.Cryptography;
-using Autodesk.Revit.UI.Events;
 using System.Windows.Interop;
 using Microsoft.Win32;
 

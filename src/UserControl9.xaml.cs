@@ -5,7 +5,6 @@ using System.Windows.Interop;
 
 using LiveCharts;
 using LiveCharts.Wpf;
-using LiveCharts.Configurations;
 
 
 namespace ReadOnlineDatabase
