@@ -28,7 +28,7 @@ namespace ReadOnlineDatabase
         //Function to call the server and extract of the database
         public static string ReadDatabase()
         {
-            var request = WebRequest.Create("https://materials-registry.example/.json");
+            var request = WebRequest.Create(Environment.GetEnvironmentVariable("MATERIALS_REGISTRY_URL") ?? "https://materials-registry.example/.json");
 
             request.Headers.Add("X-Api-key", "YOUR_API_KEY");
 
