@@ -400,8 +400,6 @@ namespace ReadOnlineDatabase
 
 
             // Creating pie charts
-            uiabc.SeriesCollectionGwp = new LiveCharts.SeriesCollection();
-
             // categories, contribgwp, contribcosts and colors are parallel lists; each color must
             // be a string ColorConverter accepts, such as "#FF0000" or "Red".
             for (int i = 0; i < categories.Count; i++)
@@ -417,8 +415,6 @@ namespace ReadOnlineDatabase
                     }
                     );
                 }
-            
-            uiabc.SeriesCollectionCosts = new LiveCharts.SeriesCollection();
 
             for (int i = 0; i < categories.Count; i++)
             {
