@@ -11,7 +11,6 @@ namespace LiveCharts
 {
     public enum LegendLocation
     {
-        None,
         Bottom
     }
 
