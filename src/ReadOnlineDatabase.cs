@@ -53,11 +53,10 @@ namespace ReadOnlineDatabase
                 }
             }
 
-            catch (WebException exception)
+            catch (WebException)
             {
-                // On a WebException the error message is returned in place of the body, so callers
-                // get a string either way.
-                return exception.Message;
+                // The error goes to the caller; its message is never returned as the body.
+                throw;
             }
         }
 
@@ -329,11 +328,14 @@ namespace ReadOnlineDatabase
         {
             Bitmap bitmap;
 
-            WebClient wc = new WebClient();
-            Stream wcs = wc.OpenRead(URL);
-            // A Bitmap built from a stream needs that stream open for as long as the bitmap is
-            // used, so wcs must stay undisposed while the caller holds the result.
-            bitmap = new Bitmap(wcs);
+            using (WebClient wc = new WebClient())
+            using (Stream wcs = wc.OpenRead(URL))
+            using (Bitmap image = new Bitmap(wcs))
+            {
+                // A Bitmap built from a stream needs that stream open while it is used, so the
+                // caller gets a copy of the pixels and the client and stream are released here.
+                bitmap = new Bitmap(image);
+            }
 
             return bitmap;
         }
@@ -473,10 +475,10 @@ namespace ReadOnlineDatabase
                 }
 
             uiabc.component_price = pricetotal.Sum();
-            uiabc.compon_price.Text = pricetotal.Sum().ToString() + ",00 DKK";
+            uiabc.compon_price.Text = Convert.ToInt32(pricetotal.Sum()).ToString() + ",00 DKK";
             // The reservation starts at zero, so the total shown equals the component sum.
             uiabc.reserv_price.Text = "0,00 DKK";
-            uiabc.tot_price.Text = pricetotal.Sum().ToString() + ",00 DKK";
+            uiabc.tot_price.Text = Convert.ToInt32(pricetotal.Sum()).ToString() + ",00 DKK";
 
             var dialogResult = uiabc.ShowDialog();
             if (!dialogResult ?? true) { uiabc.Close(); }

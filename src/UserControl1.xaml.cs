@@ -16,7 +16,7 @@ namespace ReadOnlineDatabase
     {
 
         /// <summary>
-        /// Full path from the last Browse; stays null if Browse is never used.
+        /// Full path of the last file picked with Browse; stays null if none is picked.
         /// </summary>
         public string x; //file
 
@@ -46,8 +46,10 @@ namespace ReadOnlineDatabase
             Microsoft.Win32.OpenFileDialog openFileDialog = new Microsoft.Win32.OpenFileDialog();
             openFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             if (openFileDialog.ShowDialog() == true)
+            {
                 textblock2.Text = openFileDialog.FileName;
-            x = openFileDialog.FileName;
+                x = openFileDialog.FileName;
+            }
         }
     }
 }

@@ -76,6 +76,9 @@ namespace ReadOnlineDatabase
         /// </summary>
         private void getSelectedItem(object sender, MouseButtonEventArgs e)
         {
+            // A double-click on empty space with no row selected leaves the buttons disabled.
+            if (lvUsers.SelectedItems.Count == 0)
+                return;
             replace.IsEnabled = true;
             apply_button.IsEnabled = true;
         }

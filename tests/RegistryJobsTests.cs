@@ -50,11 +50,11 @@ namespace ReadOnlineDatabase.Tests
         }
 
         [Fact]
-        public void ReadDatabase_returns_the_message_of_an_error_status()
+        public void ReadDatabase_throws_on_an_error_status()
         {
             Environment.SetEnvironmentVariable("MATERIALS_REGISTRY_URL", address + "missing.json");
 
-            Assert.Contains("404", Library.ReadDatabase());
+            Assert.Contains("404", Assert.Throws<WebException>(() => Library.ReadDatabase()).Message);
         }
 
         [Fact]
