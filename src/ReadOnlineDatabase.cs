@@ -87,11 +87,11 @@ namespace ReadOnlineDatabase
 
             //Check the current items combobox
             object cat = ui1dbread.combobox.SelectedItem;
-            //Check the current items textbox
-            string val = ui1dbread.x;
+            //Check the file picked with Browse
+            string val = ui1dbread.file;
 
-            // Result is the selected category (null when none is picked) followed by the text from
-            // x.
+            // Result is the selected category, then the picked file path; each is null when none is
+            // picked.
             List<object> values = new List<object> {cat, val};
 
             return values;

@@ -18,7 +18,7 @@ namespace ReadOnlineDatabase
         /// <summary>
         /// Full path of the last file picked with Browse; stays null if none is picked.
         /// </summary>
-        public string x; //file
+        public string file;
 
         public UserControl1()
         {
@@ -48,7 +48,7 @@ namespace ReadOnlineDatabase
             if (openFileDialog.ShowDialog() == true)
             {
                 textblock2.Text = openFileDialog.FileName;
-                x = openFileDialog.FileName;
+                file = openFileDialog.FileName;
             }
         }
     }
