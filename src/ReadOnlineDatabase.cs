@@ -147,19 +147,19 @@ namespace ReadOnlineDatabase
         //Used in replace Element command
         public static object UI_Requirements2(string text, int minPrice, int maxPrice)
         {
-            UserControl5 ui2dbread = new UserControl5();
-            ui2dbread.report.Text = text;
+            UserControl5 uiProperties = new UserControl5();
+            uiProperties.report.Text = text;
 
-            ui2dbread.slider_Copy.Minimum = minPrice;
-            ui2dbread.slider_Copy.Maximum = maxPrice;
+            uiProperties.slider_Copy.Minimum = minPrice;
+            uiProperties.slider_Copy.Maximum = maxPrice;
 
-            var dialogResult = ui2dbread.ShowDialog();
-            if (!dialogResult ?? true) { ui2dbread.Close(); }
+            var dialogResult = uiProperties.ShowDialog();
+            if (!dialogResult ?? true) { uiProperties.Close(); }
 
-            string value = ui2dbread.value.Text;
-            bool ? checbox = ui2dbread.checkbox.IsChecked;
-            string quality = ui2dbread.quality;
-            string value_Copy = ui2dbread.value_Copy.Text;
+            string value = uiProperties.value.Text;
+            bool ? checbox = uiProperties.checkbox.IsChecked;
+            string quality = uiProperties.quality;
+            string value_Copy = uiProperties.value_Copy.Text;
 
             // Result order: value text, checkbox state (bool?, may be null), quality, second value
             // text.
@@ -167,7 +167,7 @@ namespace ReadOnlineDatabase
 
             // When the dialog sets del, null is returned instead of the values, so callers must
             // handle null.
-            if (!ui2dbread.del)
+            if (!uiProperties.del)
                 return values;
             else
                 return null;
@@ -176,12 +176,12 @@ namespace ReadOnlineDatabase
         //Used in the Replace Element command
         public static object UI_SortList(List<List<dynamic>> DB)
         {
-            UserControl7 uiabc = new UserControl7();
+            UserControl7 uiSort = new UserControl7();
 
             for (int i = 0; i < DB.Count; i++)
             {
                 // Each DB row is read by position: name, size difference, material, quality, id.
-                uiabc.items.Add(new Component{
+                uiSort.items.Add(new Component{
                 name = DB[i][0],
                 sizeDiff = Convert.ToInt32(DB[i][1]),
                 material = DB[i][2],
@@ -192,14 +192,14 @@ namespace ReadOnlineDatabase
             }
             
 
-            var dialogResult = uiabc.ShowDialog();
-            if (!dialogResult ?? true) { uiabc.Close(); }
+            var dialogResult = uiSort.ShowDialog();
+            if (!dialogResult ?? true) { uiSort.Close(); }
 
             // Result order: selected component id, then the booked flag.
             List<object> relevant = new List<object>
             {
-                uiabc.selected.id,
-                uiabc.booked
+                uiSort.selected.id,
+                uiSort.booked
             };
 
             return relevant;
@@ -208,16 +208,16 @@ namespace ReadOnlineDatabase
         //Used to place component in specific host
         public static object UI_PickfromDB(List<List<dynamic>> DB, List<string> categories, List< string> materials)
         {
-            UserControl8 uiabc = new UserControl8();
+            UserControl8 uiPick = new UserControl8();
 
-            uiabc.combobox_category.ItemsSource = categories;
-            uiabc.combobox_material.ItemsSource = materials;
+            uiPick.combobox_category.ItemsSource = categories;
+            uiPick.combobox_material.ItemsSource = materials;
 
             for (int i = 0; i < DB.Count; i++)
             {
                 // Row columns run from name (0) to distance (11); distance is shown as text with "
                 // Km" appended.
-                uiabc.items.Add(new ComponentDB
+                uiPick.items.Add(new ComponentDB
                 {
                     name = DB[i][0],
                     category= DB[i][1],
@@ -235,15 +235,15 @@ namespace ReadOnlineDatabase
                 );
             }
 
-            var dialogResult = uiabc.ShowDialog();
-            if (!dialogResult ?? true) { uiabc.Close(); }
+            var dialogResult = uiPick.ShowDialog();
+            if (!dialogResult ?? true) { uiPick.Close(); }
 
             // Result order: selected id, place flag, replace flag.
             List<object> relevant = new List<object>
             {
-                uiabc.selected.id,
-                uiabc.place,
-                uiabc.replace
+                uiPick.selected.id,
+                uiPick.place,
+                uiPick.replace
             };
 
             return relevant;
@@ -289,13 +289,13 @@ namespace ReadOnlineDatabase
 
         public static object UI_SortList_LCA(List<List<dynamic>> DB, List<double> selectedgwp, List<double> selectedcost)
         {
-            UserControl10 uiabc = new UserControl10();
+            UserControl10 uiSortLCA = new UserControl10();
 
             for (int i = 0; i < DB.Count; i++)
             {
                 // selectedgwp and selectedcost are indexed in step with DB and need at least
                 // DB.Count entries.
-                uiabc.items.Add(new Component
+                uiSortLCA.items.Add(new Component
                 {
                     name = DB[i][0],
                     sizeDiff = Convert.ToInt32(DB[i][1]),
@@ -311,13 +311,13 @@ namespace ReadOnlineDatabase
             }
 
 
-            var dialogResult = uiabc.ShowDialog();
-            if (!dialogResult ?? true) { uiabc.Close(); }
+            var dialogResult = uiSortLCA.ShowDialog();
+            if (!dialogResult ?? true) { uiSortLCA.Close(); }
 
             List<object> relevant = new List<object>
             {
-                uiabc.selected.id,
-                uiabc.booked
+                uiSortLCA.selected.id,
+                uiSortLCA.booked
             };
 
             return relevant;
@@ -362,7 +362,7 @@ namespace ReadOnlineDatabase
         public static object UI_ProjectOverview(List<string> categories, List<double> gwpsavings, List<double> costssavings, double totgwp, double totcosts, List<double> contribgwp,
         List<double> contribcosts, List<string> colors, List<int> quantity)
         {
-            UserControl9 uiabc = new UserControl9();
+            UserControl9 uiOverview = new UserControl9();
 
             //fill the barcharts
             for (int i = 0; i < categories.Count; i++)
@@ -373,29 +373,29 @@ namespace ReadOnlineDatabase
                 {
                     // Bar length shrinks as savings grow: 2.5 per remaining percent, so 40 %
                     // savings gives (100 - 40) * 2.5 = 150 and 0 % gives the full 250.
-                    uiabc.bar_gwp_windows.Width = (100 - gwpsavings[i]) * 2.5;
-                    uiabc.bar_costs_windows.Width = (100 - costssavings[i]) * 2.5;
+                    uiOverview.bar_gwp_windows.Width = (100 - gwpsavings[i]) * 2.5;
+                    uiOverview.bar_costs_windows.Width = (100 - costssavings[i]) * 2.5;
                     // Convert.ToInt64 also rounds half to even, so 12.5 % is shown as 12.
-                    uiabc.gwp_windows.Text = Convert.ToInt64(gwpsavings[i]).ToString() + " % in GWP savings";
-                    uiabc.costs_windows.Text = Convert.ToInt64(costssavings[i]).ToString() + " % in costs savings";
+                    uiOverview.gwp_windows.Text = Convert.ToInt64(gwpsavings[i]).ToString() + " % in GWP savings";
+                    uiOverview.costs_windows.Text = Convert.ToInt64(costssavings[i]).ToString() + " % in costs savings";
 
-                    uiabc.bar_gwp_windows.Visibility = Visibility.Visible;
-                    uiabc.bar_costs_windows.Visibility = Visibility.Visible;
+                    uiOverview.bar_gwp_windows.Visibility = Visibility.Visible;
+                    uiOverview.bar_costs_windows.Visibility = Visibility.Visible;
 
-                    uiabc.number_windows.Text = quantity[i].ToString() + " x";
+                    uiOverview.number_windows.Text = quantity[i].ToString() + " x";
                 }
 
                 else if (categories[i] == "Doors")
                 {
-                    uiabc.bar_gwp_doors.Width = (100 - gwpsavings[i]) * 2.5;
-                    uiabc.bar_costs_doors.Width = (100 - costssavings[i]) * 2.5;
-                    uiabc.gwp_doors.Text = Convert.ToInt64(gwpsavings[i]).ToString() + " %  in GWP savings";
-                    uiabc.costs_doors.Text = Convert.ToInt64(costssavings[i]).ToString() + " % in costs savings";
+                    uiOverview.bar_gwp_doors.Width = (100 - gwpsavings[i]) * 2.5;
+                    uiOverview.bar_costs_doors.Width = (100 - costssavings[i]) * 2.5;
+                    uiOverview.gwp_doors.Text = Convert.ToInt64(gwpsavings[i]).ToString() + " %  in GWP savings";
+                    uiOverview.costs_doors.Text = Convert.ToInt64(costssavings[i]).ToString() + " % in costs savings";
 
-                    uiabc.bar_gwp_doors.Visibility = Visibility.Visible;
-                    uiabc.bar_costs_doors.Visibility = Visibility.Visible;
+                    uiOverview.bar_gwp_doors.Visibility = Visibility.Visible;
+                    uiOverview.bar_costs_doors.Visibility = Visibility.Visible;
 
-                    uiabc.number_doors.Text = quantity[i].ToString() + " x";
+                    uiOverview.number_doors.Text = quantity[i].ToString() + " x";
                 }
 
             };
@@ -406,7 +406,7 @@ namespace ReadOnlineDatabase
             // be a string ColorConverter accepts, such as "#FF0000" or "Red".
             for (int i = 0; i < categories.Count; i++)
                 {
-                    uiabc.SeriesCollectionGwp.Add(new LiveCharts.Wpf.PieSeries
+                    uiOverview.SeriesCollectionGwp.Add(new LiveCharts.Wpf.PieSeries
                     {
                         Title = categories[i],
                         Values = new LiveCharts.ChartValues<LiveCharts.Defaults.ObservableValue> { new LiveCharts.Defaults.ObservableValue(contribgwp[i]) },
@@ -420,7 +420,7 @@ namespace ReadOnlineDatabase
 
             for (int i = 0; i < categories.Count; i++)
             {
-                uiabc.SeriesCollectionCosts.Add(new LiveCharts.Wpf.PieSeries
+                uiOverview.SeriesCollectionCosts.Add(new LiveCharts.Wpf.PieSeries
                 {
                     Title = categories[i],
                     Values = new LiveCharts.ChartValues<LiveCharts.Defaults.ObservableValue> { new LiveCharts.Defaults.ObservableValue(contribcosts[i]) },
@@ -433,18 +433,18 @@ namespace ReadOnlineDatabase
             }
 
 
-            uiabc.tot_gwp.Text = totgwp.ToString() + " Kg CO2e";
-            uiabc.tot_costs.Text = totcosts.ToString() + " DKK";
+            uiOverview.tot_gwp.Text = totgwp.ToString() + " Kg CO2e";
+            uiOverview.tot_costs.Text = totcosts.ToString() + " DKK";
 
-            var dialogResult = uiabc.ShowDialog();
-            if (!dialogResult ?? true) { uiabc.Close(); }
+            var dialogResult = uiOverview.ShowDialog();
+            if (!dialogResult ?? true) { uiOverview.Close(); }
 
             return null;
         }
 
         public static object UI_ShoppingCart(List<string> categories, List<List<string>> nameCB, List<List<string>> nameOriginal, List<List<int>> quantity, List<List<double>> price)
         {
-            UserControl11 uiabc = new UserControl11();
+            UserControl11 uiCart = new UserControl11();
 
             List<double> pricetotal = new List<double>();
             List<double> windowprice = new List<double>();
@@ -459,14 +459,14 @@ namespace ReadOnlineDatabase
                     {
                         // price holds the line total and uprice the unit price, so 3 units at 1200
                         // give price 3600.
-                        uiabc.windows.Add(new Shopping { active = true, nameCB = nameCB[i][j], nameOriginal = nameOriginal[i][j], quantity = quantity[i][j], price = price[i][j] * quantity[i][j], uprice = price[i][j]});
+                        uiCart.windows.Add(new Shopping { active = true, nameCB = nameCB[i][j], nameOriginal = nameOriginal[i][j], quantity = quantity[i][j], price = price[i][j] * quantity[i][j], uprice = price[i][j]});
                         windowprice.Add(price[i][j] * quantity[i][j]);
                         pricetotal.Add(price[i][j] * quantity[i][j]);
                 }
 
                     else if (categories[i] == "Doors")
                     {
-                        uiabc.doors.Add(new Shopping { active = true, nameCB = nameCB[i][j], nameOriginal = nameOriginal[i][j], quantity = quantity[i][j], price = price[i][j] * quantity[i][j], uprice = price[i][j]});
+                        uiCart.doors.Add(new Shopping { active = true, nameCB = nameCB[i][j], nameOriginal = nameOriginal[i][j], quantity = quantity[i][j], price = price[i][j] * quantity[i][j], uprice = price[i][j]});
                         pricetotal.Add(price[i][j] * quantity[i][j]);
                         doorprice.Add(price[i][j] * quantity[i][j]);
                 }
@@ -474,14 +474,14 @@ namespace ReadOnlineDatabase
 
                 }
 
-            uiabc.component_price = pricetotal.Sum();
-            uiabc.compon_price.Text = Convert.ToInt32(pricetotal.Sum()).ToString() + ",00 DKK";
+            uiCart.component_price = pricetotal.Sum();
+            uiCart.compon_price.Text = Convert.ToInt32(pricetotal.Sum()).ToString() + ",00 DKK";
             // The reservation starts at zero, so the total shown equals the component sum.
-            uiabc.reserv_price.Text = "0,00 DKK";
-            uiabc.tot_price.Text = Convert.ToInt32(pricetotal.Sum()).ToString() + ",00 DKK";
+            uiCart.reserv_price.Text = "0,00 DKK";
+            uiCart.tot_price.Text = Convert.ToInt32(pricetotal.Sum()).ToString() + ",00 DKK";
 
-            var dialogResult = uiabc.ShowDialog();
-            if (!dialogResult ?? true) { uiabc.Close(); }
+            var dialogResult = uiCart.ShowDialog();
+            if (!dialogResult ?? true) { uiCart.Close(); }
 
             // Line totals are returned in the order of categories, then of items within each
             // category.
