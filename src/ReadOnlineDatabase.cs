@@ -157,13 +157,13 @@ namespace ReadOnlineDatabase
             if (!dialogResult ?? true) { uiProperties.Close(); }
 
             string value = uiProperties.value.Text;
-            bool ? checbox = uiProperties.checkbox.IsChecked;
+            bool? checkbox = uiProperties.checkbox.IsChecked;
             string quality = uiProperties.quality;
             string value_Copy = uiProperties.value_Copy.Text;
 
             // Result order: value text, checkbox state (bool?, may be null), quality, second value
             // text.
-            List<object> values = new List<object> { value, checbox, quality, value_Copy}; 
+            List<object> values = new List<object> { value, checkbox, quality, value_Copy}; 
 
             // When the dialog sets del, null is returned instead of the values, so callers must
             // handle null.
