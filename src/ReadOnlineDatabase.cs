@@ -46,8 +46,7 @@ namespace ReadOnlineDatabase
                     using (Stream stream = response.GetResponseStream())
                     {
                         StreamReader reader = new StreamReader(stream, Encoding.UTF8);
-                        string line = reader.ReadToEnd();
-                        return line;
+                        return reader.ReadToEnd();
                    
                     }
                 }
@@ -136,12 +135,10 @@ namespace ReadOnlineDatabase
         public static Element UI_Select(UIDocument uidoc, Document doc)
         {
             //Get the reference of the element to be replaced
-            Reference ef = null;
             // PickObject throws OperationCanceledException if the user cancels the pick.
-            ef = uidoc.Selection.PickObject(ObjectType.Element, "Select component to replace");
-            Element e = doc.GetElement(ef);
+            Reference ef = uidoc.Selection.PickObject(ObjectType.Element, "Select component to replace");
 
-            return e;
+            return doc.GetElement(ef);
         }
 
         //Used in replace Element command
@@ -276,8 +273,7 @@ namespace ReadOnlineDatabase
                 .First() as FamilySymbol;
 
 
-            Reference ef = null;
-            ef = uidoc.Selection.PickObject(ObjectType.Element, "Select host for the chosen component");
+            Reference ef = uidoc.Selection.PickObject(ObjectType.Element, "Select host for the chosen component");
             Element hostelem = doc.GetElement(ef);
 
             XYZ point = uidoc.Selection.PickPoint("Click to specify instance location");
@@ -326,18 +322,14 @@ namespace ReadOnlineDatabase
 
         public static object UI_StreamImage(string URL)
         {
-            Bitmap bitmap;
-
             using (WebClient wc = new WebClient())
             using (Stream wcs = wc.OpenRead(URL))
             using (Bitmap image = new Bitmap(wcs))
             {
                 // A Bitmap built from a stream needs that stream open while it is used, so the
                 // caller gets a copy of the pixels and the client and stream are released here.
-                bitmap = new Bitmap(image);
+                return new Bitmap(image);
             }
-
-            return bitmap;
         }
 
         //Used to replace family types e.g. replace windows to other types
